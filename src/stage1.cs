@@ -11,7 +11,7 @@ public class stage1 : MonoBehaviour
 		var h = UnityEngine.Screen.height;
 		// The label rect covers the whole screen from the top-left, so the style's alignment sets
 		// the position.
-		UnityEngine.GUI.Label(new Rect(0 + 0, 0 + 0, w, h), "STAGE:1 ", style);
+		UnityEngine.GUI.Label(new Rect(0, 0, w, h), "STAGE:1 ", style);
 	}
     public virtual void Main (){}
 }

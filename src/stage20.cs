@@ -10,7 +10,7 @@ public class stage20 : MonoBehaviour
 		var w = UnityEngine.Screen.width;
 		var h = UnityEngine.Screen.height;
 		// The full-screen rect leaves placement and font to the style assigned in the inspector.
-		UnityEngine.GUI.Label(new Rect(0 + 0, 0 + 0, w, h), "STAGE:20 ", style);
+		UnityEngine.GUI.Label(new Rect(0, 0, w, h), "STAGE:20 ", style);
 	}
     public virtual void Main (){}
 }
