@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -36,7 +35,7 @@ public class life : MonoBehaviour
 		var h = UnityEngine.Screen.height;
 		// The X-prefixed count sits 90 pixels right and 50 down. The rect size is the full screen,
 		// so style alignment decides the final placement.
-		UnityEngine.GUI.Label(new Rect(90, 50, w, h), RuntimeServices.op_Addition("X", playerlife), style);
+		UnityEngine.GUI.Label(new Rect(90, 50, w, h), "X" + playerlife, style);
 	}
     public virtual void Main (){}
 }
